@@ -1,0 +1,342 @@
+using System;
+using System.Data.SqlClient;
+using System.Drawing;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace Fused_Silica_First_Pass_Yield
+{
+	public partial class FirstPassYield : Form
+	{
+		/// <summary>
+		/// Last server time as text; null until GetTime first succeeds, and left unchanged when a
+		/// later read fails.
+		/// </summary>
+		string currentTime;
+
+		public FirstPassYield()
+		{
+			InitializeComponent();
+		}
+
+		private void FirstPassYield_Load(object sender, EventArgs e)
+		{
+			this.Location = new Point(0, 0);
+
+			// Initialize labels to display appropriate information
+			lblUsername.Text = "User: " + GlobalVariables.userName;
+			lblWorkOrder.Text = "Order number: " + GlobalVariables.workOrder;
+			lblPartNumber.Text = "Part number: " + GlobalVariables.partNumber;
+			lblMachine.Text = "Machine: " + GlobalVariables.machine;
+			lblDatabase.Text = "Database: " + GlobalVariables.machine + "/fty";
+
+			GetTime();
+
+			timerForWOandPN.Interval = 500;
+			timerForWOandPN.Start();
+			timerCheckIfReady.Interval = 500;
+			timerCheckIfReady.Start();
+			timerForWOandPN.Start();
+
+			// Open the part number from at the start
+			btnPartNumber.PerformClick();
+		}
+
+		private static string connection = "Server = db-server.example,56144; Database = packaging_logger; User ID = YOUR_DB_USER; Password = YOUR_DB_PASSWORD";
+
+		/// <summary>
+		/// One connection serves every query on this form; each method opens it and closes it in
+		/// finally, so calls must not overlap.
+		/// </summary>
+		private SqlConnection connSQL = new SqlConnection(connection);
+
+
+		//Gets the time from the database
+		private void GetTime()
+		{
+			connSQL.Open();
+			try
+			{
+				string strSQL = "SELECT GETDATE() AS currtime";
+				SqlCommand cmd = new SqlCommand(strSQL, connSQL);
+				cmd.CommandText = strSQL;
+
+				SqlDataReader reader = cmd.ExecuteReader();
+				// The query returns a single row, so this loop runs once.
+				while (reader.Read())
+				{
+					string temp = reader["currtime"].ToString();
+					currentTime = temp;
+				}
+			}
+			catch (Exception)
+			{
+				MessageBox.Show("Cannot access server to get current time");
+			}
+			finally
+			{
+				connSQL.Close();
+			}
+		}
+
+		private void btnGood_Click(object sender, EventArgs e)
+		{
+			GetTime();
+			DataGridViewRow row = (DataGridViewRow)dgvEntries.RowTemplate.Clone();
+			row.CreateCells(dgvEntries, GlobalVariables.userName, GlobalVariables.userPIN, GlobalVariables.partNumber);
+			dgvEntries.Rows.Add(row);
+			// The pad widths line up with the header label. Commit splits this text on whitespace,
+			// so a work order or part number holding spaces shifts the fields.
+			lbxEntries.Items.Add(
+								 (currentTime).PadRight(15) + " " +
+								GlobalVariables.workOrder.PadRight(19, ' ') + " " +
+								GlobalVariables.partNumber.PadRight(21) + " " +
+								"GOOD");
+		}
+
+		private void btnBad_Click(object sender, EventArgs e)
+		{
+			GetTime();
+			string tempText = "";
+
+			using (SelectRejectReasons GetRejectReasons = new SelectRejectReasons())
+			{
+				DialogResult dialogResult = GetRejectReasons.ShowDialog();
+				GetRejectReasons.Location = new Point(0, 0);
+
+				// Entries are added only when the reason dialog closes with Cancel; any other
+				// result adds nothing.
+				if (dialogResult == DialogResult.Cancel)
+				{
+					// Check if it is the flycut option because it needs to enter how many bad products
+					if (chkFlycutOption.Checked == false)
+					{
+						lbxEntries.Items.Add(
+										 (currentTime).PadRight(15) + " " +
+										GlobalVariables.workOrder.PadRight(19, ' ') + " " +
+										GlobalVariables.partNumber.PadRight(21) + " " +
+										"BAD,".PadRight(4) + " " + tempText);
+					}
+					else if (chkFlycutOption.Checked == true)
+					{
+						using (EnterBadPartQuantity GetFlycutInformation = new EnterBadPartQuantity())
+						{
+							DialogResult isTrue = GetFlycutInformation.ShowDialog();
+							GetFlycutInformation.Location = new Point(0, 0);
+
+							if (isTrue == DialogResult.Cancel)
+							{
+								int temp = 0;
+								try
+								{
+									for (int i = 0; i < temp; i++)
+									{
+										lbxEntries.Items.Add(
+														(currentTime).PadRight(15) + " " +
+															GlobalVariables.workOrder.PadRight(19, ' ') + " " +
+															GlobalVariables.partNumber.PadRight(21) + " " +
+															"BAD,".PadRight(4) + " " + tempText);
+										GlobalVariables.waitingTime++;
+									}
+								}
+								catch
+								{
+									GlobalVariables.waitingTime = 0;
+									lbxEntries.Items.Add(
+													(currentTime).PadRight(11) + " " +
+														GlobalVariables.workOrder.PadRight(19, ' ') + " " +
+														GlobalVariables.partNumber.PadRight(21) + " " +
+														"BAD,".PadRight(4) + " " + tempText);
+								}
+							}
+
+							// The wait dialog appears after the quantity dialog whatever it
+							// returned.
+							WaitingToContinue WaitingTime = new WaitingToContinue();
+							WaitingTime.ShowDialog();
+						}
+					}
+				}
+			}
+		}
+
+		private void btnPartNumber_Click(object sender, EventArgs e)
+		{
+			// Shown modeless, so this form keeps running; the timer later copies the new values
+			// into the labels.
+			EnterWorkOrderAndPartNumber enterWorkPart = new EnterWorkOrderAndPartNumber();
+			enterWorkPart.Show();
+			GetTime();
+		}
+
+		private void FirstPassYield_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			// Other forms may only be hidden, so closing this one ends the whole application.
+			Application.Exit();
+		}
+
+		private void btnScrollUp_Click(object sender, EventArgs e)
+		{
+			// From the first entry this sets -1 and clears the selection.
+			if (lbxEntries.SelectedIndex != -1)
+			{
+				lbxEntries.SelectedIndex -= 1;
+			}
+		}
+
+		private void btnScrollDown_Click(object sender, EventArgs e)
+		{
+			// With nothing selected (-1), the first press selects the top entry.
+			if (lbxEntries.SelectedIndex < lbxEntries.Items.Count - 1)
+			{
+				lbxEntries.SelectedIndex += 1;
+			}
+		}
+
+		private void btnExit_Click(object sender, EventArgs e)
+		{
+			DialogResult dialogResult = MessageBox.Show("Are you sure you want to exit?", "Exit", MessageBoxButtons.YesNo);
+			if (dialogResult == DialogResult.Yes)
+			{
+				this.Hide();
+				Application.Exit();
+			}
+		}
+
+		private void btnUndoSelectedEntry_Click(object sender, EventArgs e)
+		{
+			if (lbxEntries.SelectedIndex != -1)
+			{
+				lbxEntries.Items.RemoveAt(lbxEntries.SelectedIndex);
+			}
+			else
+			{
+				MessageBox.Show("Select an entry to remove");
+			}
+		}
+
+		private void btnSwitchUser_Click(object sender, EventArgs e)
+		{
+			UserLogin logOut = new UserLogin();
+			// Hidden, not closed, so uncommitted entries remain in the list.
+			this.Hide();
+			logOut.Show();
+		}
+
+		private void btnViewPastCommits_Click(object sender, EventArgs e)
+		{
+			ViewPastEntries viewPastEntries = new ViewPastEntries();
+			viewPastEntries.ShowDialog();
+		}
+
+		private void btnCommitEntries_Click(object sender, EventArgs e)
+		{
+			string[] newEntries;
+
+			// Can't use addrange because they are not strings
+			newEntries = lbxEntries.Items.OfType<string>().ToArray();
+
+			connSQL.Open();
+			try
+			{
+				SqlCommand myCom;
+
+				// A new command for each entry keeps parameters from one insert out of the next.
+				for (int i = 0; i < newEntries.Length; i++)
+				{
+					myCom = connSQL.CreateCommand();
+					string splitter = newEntries[i];
+					MessageBox.Show("string = " + splitter);
+					// Replace each run of whitespace with '","'
+					splitter = Regex.Replace(splitter, @"\s+", "\",\"");
+					MessageBox.Show("string = " + splitter);
+					string[] temp = splitter.Split(',');
+					MessageBox.Show("string = " + splitter);
+					// Create a line to submit to server
+					splitter = "";
+					// start at 3 because that is where the part number and good/bad starts
+					for (int j = 3; j < temp.Length; j++)
+					{
+						splitter += temp[j] + ",";
+						MessageBox.Show("string = " + splitter);
+					}
+					MessageBox.Show("string = " + splitter);
+					splitter = splitter.Remove(splitter.Length - 1);
+					MessageBox.Show("string = " + splitter);
+					// Every entry in one commit is stamped with the same last-fetched time, not
+					// the time it was added to the list.
+					string time = currentTime;
+					// Check if it contains good that way the other ' get inserted correctly
+					if (splitter.Contains("GOOD"))
+					{
+						myCom.CommandText = "INSERT INTO tblFirstPassYield (Username, UserPIN, PartNumber) VALUES (@Username, @UserPIN, @PartNumber);";
+						myCom.Parameters.AddWithValue("@Username", dgvEntries.Rows[0].Cells["Username"].Value);
+						myCom.Parameters.AddWithValue("@UserPIN", dgvEntries.Rows[0].Cells["UserPIN"].Value);
+						myCom.Parameters.AddWithValue("@PartNumber", dgvEntries.Rows[0].Cells["PartNumber"].Value);
+					} // end if (splitter.Contains("GOOD"))
+					else
+					{
+						splitter = splitter.Replace("BAD,", "BAD");
+						// Fields of the entry: date, time, AM/PM, work order, part number, BAD, reject reason
+						string[] fields = new Regex(@"\s+").Split(newEntries[i].Trim(), 7);
+						myCom.CommandText = "INSERT INTO tblFirstPassYield (DateTime, WorkOrder, PartNumber, GoodOrBad, RejectReason, Username, UserPIN, MachineName) VALUES (" +
+							"@DateTime,@WorkOrder,@PartNumber,@GoodOrBad,@RejectReason,@Username,@UserPIN,@MachineName);";
+						myCom.Parameters.AddWithValue("@DateTime", time);
+						// Indexes 3 and 4 assume the time text splits into exactly three words;
+						// any other time format shifts every field.
+						myCom.Parameters.AddWithValue("@WorkOrder", fields[3]);
+						myCom.Parameters.AddWithValue("@PartNumber", fields[4]);
+						// List lines are written as "BAD,", so the trailing comma is dropped
+						// before storing.
+						myCom.Parameters.AddWithValue("@GoodOrBad", fields[5].TrimEnd(','));
+						// A line with no reason text splits into six fields; the reason is then
+						// stored as an empty string.
+						myCom.Parameters.AddWithValue("@RejectReason", fields.Length > 6 ? fields[6] : "");
+						myCom.Parameters.AddWithValue("@Username", GlobalVariables.userName);
+						myCom.Parameters.AddWithValue("@UserPIN", GlobalVariables.userPIN);
+						myCom.Parameters.AddWithValue("@MachineName", GlobalVariables.machine);
+					}
+					myCom.ExecuteNonQuery();
+				} // end for
+				MessageBox.Show("Entries were saved");
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.ToString());
+			}
+			finally
+			{
+				connSQL.Close();
+				// Reset whether the inserts succeeded or not.
+				GlobalVariables.waitingTime = 0;
+			}
+			ActionsAfterSuccessfulSave();
+		}
+
+		private void ActionsAfterSuccessfulSave()
+		{
+			lbxEntries.Items.Clear();
+			lblLastCommitTime.Text = currentTime;
+		}
+
+		private void timerForWOandPN_Tick(object sender, EventArgs e)
+		{
+			// The first tick comes after 500 ms; every later tick comes after 5 seconds.
+			timerForWOandPN.Interval = 5000;
+
+			if (lblPartNumber.Text != GlobalVariables.partNumber)
+			{
+				lblPartNumber.Text = "Part Number: " + GlobalVariables.partNumber;
+			}
+			if (lblWorkOrder.Text != GlobalVariables.workOrder)
+			{
+				lblWorkOrder.Text = "Work Order Number: " + GlobalVariables.workOrder;
+			}
+		}
+
+		private void timerCheckIfReady_Tick(object sender, EventArgs e)
+		{
+		}
+	}
+}

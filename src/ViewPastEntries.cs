@@ -1,0 +1,335 @@
+using System;
+using System.ComponentModel;
+using System.Data.SqlClient;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Fused_Silica_First_Pass_Yield
+{
+    /// <summary>
+    /// Touch screen listing the logged-in operator's past inspection entries, filtered by the
+    /// checked time-range radio button.
+    /// </summary>
+    public class ViewPastEntries : Form
+    {
+        private Button btnScrollDown;
+        private Button btnScrollUp;
+        private Label userTxt;
+        private Label lblUsername;
+        private RadioButton rdoAllTime;
+        private RadioButton rdoToday;
+        private Label lblTitle;
+        private ListBox lbxPastEntries;
+        private Timer scrollTimer;
+        private Button btnDone;
+        private RadioButton rdoThisMonth;
+        private RadioButton rdoThisWeek;
+        // SQL Server Connection String
+        private static string connection = "Server = dbserver.example,56144; Database = packaging_logger; Integrated security = True";
+        // Connection object for SQL server
+        SqlConnection connSQL = new SqlConnection(connection);
+        private Button btnRemoveEntry;
+        private IContainer components = null;
+
+        public ViewPastEntries()
+        {
+            this.InitializeComponent();
+        }
+
+        private void ViewPastEntries_Load(object sender, EventArgs e)
+        {
+            this.Location = new Point(0, 0);
+            this.lblUsername.Text = "User: " + GlobalVariables.userName;
+            this.GetPastEntries();
+        }
+
+        /// <summary>
+        /// Rebuilds the list from the fty table for the checked range and the operator's PIN,
+        /// newest first.
+        /// </summary>
+        private void GetPastEntries()
+        {
+            string item = "";
+            // Clearing first makes each filter change replace the list instead of appending to it.
+            this.lbxPastEntries.Items.Clear();
+            this.connSQL.Open();
+            try
+            {
+                string str2 = "select * from fty order by datetime desc;";
+                // Used only if no radio button is checked; the designer starts with Today checked.
+                if (this.rdoToday.Checked)
+                {
+                    str2 = "select * from fty where userpin = @userpin and date(datetime) = date(now()) order by datetime desc;";
+                }
+                else if (this.rdoThisWeek.Checked)
+                {
+                    str2 = "select * from fty where userpin = @userpin and yearweek(datetime)=yearweek(now()) order by datetime desc;";
+                }
+                else if (this.rdoThisMonth.Checked)
+                {
+                    str2 = "select * from fty where userpin = @userpin and year(datetime) = year(now()) and month(datetime) = month(now()) order by datetime desc;";
+                }
+                else if (this.rdoAllTime.Checked)
+                {
+                    str2 = "select * from fty where userpin = @userpin order by datetime desc;";
+                }
+                Console.WriteLine(str2.ToString());
+                SqlCommand cmd = new SqlCommand(str2, this.connSQL);
+                cmd.Parameters.AddWithValue("@userpin", Convert.ToString(GlobalVariables.userPIN) ?? "");
+                SqlDataReader reader = cmd.ExecuteReader();
+
+                while (reader.Read())
+                {
+                    // Each row becomes one list item, with fields joined by ";" and followed by
+                    // two line breaks.
+                    object[] objArray1 = new object[] { reader["datetime"].ToString(), ";", reader["workorder"].ToString(), ";", reader["partnumber"].ToString(), ";", reader["partOK"].ToString(), ";", reader["reasonForBad"].ToString(), reader["user"].ToString(), ";", reader["userPIN"].ToString(), ";", Environment.NewLine, Environment.NewLine };
+                    item = string.Concat(objArray1);
+                    this.lbxPastEntries.Items.Add(item);
+                }
+            }
+            catch (Exception)
+            {
+            }
+            finally
+            {
+                // The shared connection is closed after every load, so the next filter change can
+                // open it again.
+                this.connSQL.Close();
+            }
+        }
+
+        /// <summary>
+        /// CheckedChanged fires on the button being unchecked and on the one being checked, so
+        /// switching ranges reloads twice and the last load uses the new selection.
+        /// </summary>
+        private void rdoToday_CheckedChanged(object sender, EventArgs e)
+        {
+            this.GetPastEntries();
+        }
+
+        private void rdoThisWeek_CheckedChanged(object sender, EventArgs e)
+        {
+            this.GetPastEntries();
+        }
+
+        private void rdoThisMonth_CheckedChanged(object sender, EventArgs e)
+        {
+            this.GetPastEntries();
+        }
+
+        private void rdoAllTime_CheckedChanged(object sender, EventArgs e)
+        {
+            this.GetPastEntries();
+        }
+
+        private void btnScrollUp_Click(object sender, EventArgs e)
+        {
+            // Going up from index 0 sets the index to -1, which clears the selection.
+            if (this.lbxPastEntries.SelectedIndex != -1)
+            {
+                this.lbxPastEntries.SelectedIndex--;
+            }
+        }
+
+        private void btnScrollDown_Click(object sender, EventArgs e)
+        {
+            // With no selection, the first press selects the top entry; an empty list gives -1 <
+            // -1, so nothing happens.
+            if (this.lbxPastEntries.SelectedIndex < this.lbxPastEntries.Items.Count - 1)
+            {
+                this.lbxPastEntries.SelectedIndex++;
+            }
+        }
+
+        private void btnRemoveEntry_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        private void btnDone_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new Container();
+            this.btnScrollDown = new Button();
+            this.btnScrollUp = new Button();
+            this.userTxt = new Label();
+            this.lblUsername = new Label();
+            this.rdoAllTime = new RadioButton();
+            this.rdoToday = new RadioButton();
+            this.lblTitle = new Label();
+            this.lbxPastEntries = new ListBox();
+            this.scrollTimer = new Timer(this.components);
+            this.btnDone = new Button();
+            this.rdoThisMonth = new RadioButton();
+            this.rdoThisWeek = new RadioButton();
+            this.btnRemoveEntry = new Button();
+            this.SuspendLayout();
+
+            // Scroll Down
+            this.btnScrollDown.BackColor = Color.Maroon;
+            this.btnScrollDown.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.btnScrollDown.ForeColor = SystemColors.ButtonHighlight;
+            this.btnScrollDown.Location = new Point(0x250, 0xc1);
+            this.btnScrollDown.Name = "btnScrollDown";
+            this.btnScrollDown.Size = new Size(0x55, 70);
+            this.btnScrollDown.TabIndex = 0x1f;
+            this.btnScrollDown.Text = "Scroll Down";
+            this.btnScrollDown.UseVisualStyleBackColor = false;
+            this.btnScrollDown.Click += new EventHandler(this.btnScrollDown_Click);
+
+            // Scroll Up
+            this.btnScrollUp.BackColor = Color.Maroon;
+            this.btnScrollUp.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.btnScrollUp.ForeColor = SystemColors.ButtonHighlight;
+            this.btnScrollUp.Location = new Point(0x250, 0x2b);
+            this.btnScrollUp.Name = "btnScrollUp";
+            this.btnScrollUp.Size = new Size(0x55, 70);
+            this.btnScrollUp.TabIndex = 30;
+            this.btnScrollUp.Text = "Scroll Up";
+            this.btnScrollUp.UseVisualStyleBackColor = false;
+            this.btnScrollUp.Click += new EventHandler(this.btnScrollUp_Click);
+
+            // User Text
+            this.userTxt.AutoSize = true;
+            this.userTxt.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.userTxt.Location = new Point(0x183, 0x17f);
+            this.userTxt.Name = "userTxt";
+            this.userTxt.Size = new Size(0x12, 20);
+            this.userTxt.TabIndex = 0x1d;
+            this.userTxt.Text = "?";
+
+            // Username Label
+            this.lblUsername.AutoSize = true;
+            this.lblUsername.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.lblUsername.Location = new Point(0x11, 0x17f);
+            this.lblUsername.Name = "lblUsername";
+            this.lblUsername.Size = new Size(0x2f, 20);
+            this.lblUsername.TabIndex = 0x1c;
+            this.lblUsername.Text = "User:";
+
+            // Radio Button - All Time
+            this.rdoAllTime.AutoSize = true;
+            this.rdoAllTime.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.rdoAllTime.Location = new Point(0x1d3, 0x157);
+            this.rdoAllTime.Name = "rdoAllTime";
+            this.rdoAllTime.Size = new Size(0x6a, 0x1c);
+            this.rdoAllTime.TabIndex = 0x1b;
+            this.rdoAllTime.Text = "All-Time";
+            this.rdoAllTime.UseVisualStyleBackColor = true;
+            this.rdoAllTime.CheckedChanged += new EventHandler(this.rdoAllTime_CheckedChanged);
+
+            // Radio Button - Today
+            this.rdoToday.AutoSize = true;
+            this.rdoToday.Checked = true;
+            this.rdoToday.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.rdoToday.Location = new Point(0x16, 0x157);
+            this.rdoToday.Name = "rdoToday";
+            this.rdoToday.Size = new Size(0x56, 0x1c);
+            this.rdoToday.TabIndex = 0x1a;
+            this.rdoToday.TabStop = true;
+            this.rdoToday.Text = "Today";
+            this.rdoToday.UseVisualStyleBackColor = true;
+            this.rdoToday.CheckedChanged += new EventHandler(this.rdoToday_CheckedChanged);
+
+            // Title Label
+            this.lblTitle.AutoSize = true;
+            this.lblTitle.Font = new Font("Microsoft Sans Serif", 18f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.lblTitle.Location = new Point(7, 8);
+            this.lblTitle.Name = "lblTitle";
+            this.lblTitle.Size = new Size(0x93, 0x1d);
+            this.lblTitle.TabIndex = 0x19;
+            this.lblTitle.Text = "Past Entries:";
+
+            // List Box Past Entries
+            this.lbxPastEntries.Font = new Font("Microsoft Sans Serif", 11.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            this.lbxPastEntries.FormattingEnabled = true;
+            this.lbxPastEntries.HorizontalScrollbar = true;
+            this.lbxPastEntries.ItemHeight = 0x12;
+            this.lbxPastEntries.Location = new Point(12, 0x2b);
+            this.lbxPastEntries.Name = "lbxPastEntries";
+            this.lbxPastEntries.Size = new Size(570, 0xdc);
+            this.lbxPastEntries.TabIndex = 0x18;
+
+            // Done Button
+            this.btnDone.BackColor = Color.Maroon;
+            this.btnDone.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.btnDone.ForeColor = SystemColors.ButtonHighlight;
+            this.btnDone.Location = new Point(0x142, 0x111);
+            this.btnDone.Name = "btnDone";
+            this.btnDone.Size = new Size(260, 60);
+            this.btnDone.TabIndex = 0x23;
+            this.btnDone.Text = "Done";
+            this.btnDone.UseVisualStyleBackColor = false;
+            this.btnDone.Click += new EventHandler(this.btnDone_Click);
+
+            // Radio Button - This Month
+            this.rdoThisMonth.AutoSize = true;
+            this.rdoThisMonth.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.rdoThisMonth.Location = new Point(0x12e, 0x157);
+            this.rdoThisMonth.Name = "rdoThisMonth";
+            this.rdoThisMonth.Size = new Size(0x84, 0x1c);
+            this.rdoThisMonth.TabIndex = 0x22;
+            this.rdoThisMonth.Text = "This Month";
+            this.rdoThisMonth.UseVisualStyleBackColor = true;
+            this.rdoThisMonth.CheckedChanged += new EventHandler(this.rdoThisMonth_CheckedChanged);
+
+            // Radio Button - This Week
+            this.rdoThisWeek.AutoSize = true;
+            this.rdoThisWeek.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.rdoThisWeek.Location = new Point(0x8e, 0x157);
+            this.rdoThisWeek.Name = "rdoThisWeek";
+            this.rdoThisWeek.Size = new Size(0x7f, 0x1c);
+            this.rdoThisWeek.TabIndex = 0x21;
+            this.rdoThisWeek.Text = "This Week";
+            this.rdoThisWeek.UseVisualStyleBackColor = true;
+            this.rdoThisWeek.CheckedChanged += new EventHandler(this.rdoThisWeek_CheckedChanged);
+
+            // Remove Entry
+            this.btnRemoveEntry.BackColor = Color.Maroon;
+            this.btnRemoveEntry.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            this.btnRemoveEntry.ForeColor = SystemColors.ButtonHighlight;
+            this.btnRemoveEntry.Location = new Point(12, 0x111);
+            this.btnRemoveEntry.Name = "btnRemoveEntry";
+            this.btnRemoveEntry.Size = new Size(300, 60);
+            this.btnRemoveEntry.TabIndex = 0x20;
+            this.btnRemoveEntry.Text = "Remove Selected Entry";
+            this.btnRemoveEntry.UseVisualStyleBackColor = false;
+            this.btnRemoveEntry.Click += new EventHandler(this.btnRemoveEntry_Click);
+
+            // Form Properties
+            base.AutoScaleDimensions = new SizeF(6f, 13f);
+            base.AutoScaleMode = AutoScaleMode.Font;
+            base.ClientSize = new Size(0x2ac, 0x19b);
+            base.Controls.Add(this.btnScrollDown);
+            base.Controls.Add(this.btnScrollUp);
+            base.Controls.Add(this.userTxt);
+            base.Controls.Add(this.lblUsername);
+            base.Controls.Add(this.rdoAllTime);
+            base.Controls.Add(this.rdoToday);
+            base.Controls.Add(this.lblTitle);
+            base.Controls.Add(this.lbxPastEntries);
+            base.Controls.Add(this.btnDone);
+            base.Controls.Add(this.rdoThisMonth);
+            base.Controls.Add(this.rdoThisWeek);
+            base.Controls.Add(this.btnRemoveEntry);
+            base.Name = "ViewPastEntries";
+            this.Text = "Fused Silica First Pass Yield - View Past Entries";
+            base.Load += new EventHandler(this.ViewPastEntries_Load);
+            base.ResumeLayout(false);
+            base.PerformLayout();
+        }
+    }
+}
