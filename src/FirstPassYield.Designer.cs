@@ -365,6 +365,7 @@ namespace Fused_Silica_First_Pass_Yield
 			this.Name = "FirstPassYield";
 			this.Text = "Fused Silica First Pass Yield - Entry Form";
 			this.Load += new System.EventHandler(this.FirstPassYield_Load);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.FirstPassYield_FormClosing);
 			((System.ComponentModel.ISupportInitialize)(this.dgvEntries)).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();

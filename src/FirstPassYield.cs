@@ -1,6 +1,8 @@
 using System;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -43,7 +45,7 @@ namespace Fused_Silica_First_Pass_Yield
 			btnPartNumber.PerformClick();
 		}
 
-		private static string connection = "Server = db-server.example,56144; Database = packaging_logger; User ID = YOUR_DB_USER; Password = YOUR_DB_PASSWORD";
+		private static string connection = ConfigurationManager.ConnectionStrings["packaging_logger"].ConnectionString;
 
 		/// <summary>
 		/// One connection serves every query on this form; each method opens it and closes it in
@@ -66,7 +68,8 @@ namespace Fused_Silica_First_Pass_Yield
 				// The query returns a single row, so this loop runs once.
 				while (reader.Read())
 				{
-					string temp = reader["currtime"].ToString();
+					// One fixed three-word form, whatever the machine's culture: commit splits the line on it.
+					string temp = ((DateTime)reader["currtime"]).ToString("M/d/yyyy h:mm:ss tt", CultureInfo.InvariantCulture);
 					currentTime = temp;
 				}
 			}
@@ -103,6 +106,7 @@ namespace Fused_Silica_First_Pass_Yield
 			using (SelectRejectReasons GetRejectReasons = new SelectRejectReasons())
 			{
 				DialogResult dialogResult = GetRejectReasons.ShowDialog();
+				tempText = GetRejectReasons.RejectReason;
 				GetRejectReasons.Location = new Point(0, 0);
 
 				// Entries are added only when the reason dialog closes with Cancel; any other
@@ -130,6 +134,7 @@ namespace Fused_Silica_First_Pass_Yield
 								int temp = 0;
 								try
 								{
+									temp = Convert.ToInt32(GetFlycutInformation.Quantity);
 									for (int i = 0; i < temp; i++)
 									{
 										lbxEntries.Items.Add(
@@ -172,8 +177,12 @@ namespace Fused_Silica_First_Pass_Yield
 
 		private void FirstPassYield_FormClosing(object sender, FormClosingEventArgs e)
 		{
-			// Other forms may only be hidden, so closing this one ends the whole application.
-			Application.Exit();
+			// Other forms may only be hidden, so closing this one ends the whole application;
+			// Exit closes this form again, and must not be called from that close.
+			if (e.CloseReason != CloseReason.ApplicationExitCall)
+			{
+				Application.Exit();
+			}
 		}
 
 		private void btnScrollUp_Click(object sender, EventArgs e)
@@ -264,9 +273,6 @@ namespace Fused_Silica_First_Pass_Yield
 					MessageBox.Show("string = " + splitter);
 					splitter = splitter.Remove(splitter.Length - 1);
 					MessageBox.Show("string = " + splitter);
-					// Every entry in one commit is stamped with the same last-fetched time, not
-					// the time it was added to the list.
-					string time = currentTime;
 					// Check if it contains good that way the other ' get inserted correctly
 					if (splitter.Contains("GOOD"))
 					{
@@ -282,9 +288,10 @@ namespace Fused_Silica_First_Pass_Yield
 						string[] fields = new Regex(@"\s+").Split(newEntries[i].Trim(), 7);
 						myCom.CommandText = "INSERT INTO tblFirstPassYield (DateTime, WorkOrder, PartNumber, GoodOrBad, RejectReason, Username, UserPIN, MachineName) VALUES (" +
 							"@DateTime,@WorkOrder,@PartNumber,@GoodOrBad,@RejectReason,@Username,@UserPIN,@MachineName);";
-						myCom.Parameters.AddWithValue("@DateTime", time);
-						// Indexes 3 and 4 assume the time text splits into exactly three words;
-						// any other time format shifts every field.
+						// Each entry keeps its own time, the first three words of its line.
+						myCom.Parameters.AddWithValue("@DateTime", string.Join(" ", fields, 0, 3));
+						// GetTime writes the time as exactly three words, so the work order and
+						// part number follow at indexes 3 and 4.
 						myCom.Parameters.AddWithValue("@WorkOrder", fields[3]);
 						myCom.Parameters.AddWithValue("@PartNumber", fields[4]);
 						// List lines are written as "BAD,", so the trailing comma is dropped

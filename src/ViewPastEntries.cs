@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Configuration;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
@@ -25,10 +27,12 @@ namespace Fused_Silica_First_Pass_Yield
         private RadioButton rdoThisMonth;
         private RadioButton rdoThisWeek;
         // SQL Server Connection String
-        private static string connection = "Server = dbserver.example,56144; Database = packaging_logger; Integrated security = True";
+        private static string connection = ConfigurationManager.ConnectionStrings["packaging_logger"].ConnectionString;
         // Connection object for SQL server
         SqlConnection connSQL = new SqlConnection(connection);
         private Button btnRemoveEntry;
+        // The id of each listed entry, at its list index.
+        private List<int> entryIds = new List<int>();
         private IContainer components = null;
 
         public ViewPastEntries()
@@ -52,6 +56,7 @@ namespace Fused_Silica_First_Pass_Yield
             string item = "";
             // Clearing first makes each filter change replace the list instead of appending to it.
             this.lbxPastEntries.Items.Clear();
+            this.entryIds.Clear();
             this.connSQL.Open();
             try
             {
@@ -82,9 +87,10 @@ namespace Fused_Silica_First_Pass_Yield
                 {
                     // Each row becomes one list item, with fields joined by ";" and followed by
                     // two line breaks.
-                    object[] objArray1 = new object[] { reader["datetime"].ToString(), ";", reader["workorder"].ToString(), ";", reader["partnumber"].ToString(), ";", reader["partOK"].ToString(), ";", reader["reasonForBad"].ToString(), reader["user"].ToString(), ";", reader["userPIN"].ToString(), ";", Environment.NewLine, Environment.NewLine };
+                    object[] objArray1 = new object[] { reader["datetime"].ToString(), ";", reader["workorder"].ToString(), ";", reader["partnumber"].ToString(), ";", reader["partOK"].ToString(), ";", reader["reasonForBad"].ToString(), ";", reader["user"].ToString(), ";", reader["userPIN"].ToString(), ";", Environment.NewLine, Environment.NewLine };
                     item = string.Concat(objArray1);
                     this.lbxPastEntries.Items.Add(item);
+                    this.entryIds.Add(Convert.ToInt32(reader["id"]));
                 }
             }
             catch (Exception)
@@ -143,7 +149,27 @@ namespace Fused_Silica_First_Pass_Yield
 
         private void btnRemoveEntry_Click(object sender, EventArgs e)
         {
-
+            if (this.lbxPastEntries.SelectedIndex == -1)
+            {
+                MessageBox.Show("Select an entry to remove");
+                return;
+            }
+            this.connSQL.Open();
+            try
+            {
+                SqlCommand cmd = new SqlCommand("delete from fty where id = @id;", this.connSQL);
+                cmd.Parameters.AddWithValue("@id", this.entryIds[this.lbxPastEntries.SelectedIndex]);
+                cmd.ExecuteNonQuery();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                this.connSQL.Close();
+            }
+            this.GetPastEntries();
         }
 
         private void btnDone_Click(object sender, EventArgs e)
