@@ -15,20 +15,23 @@ public class EntryFormTests
     {
         Run(() =>
         {
-            UserLogin login = new UserLogin();
-            login.Show();
-            Find<TextBox>(login, "txtName").Text = "Ann";
-            Touch(login, "btnLogin", Expect("Enter your name and PIN"));
-            Assert.True(login.Visible);
-            Assert.Equal(GlobalVariables.maximumPIN, Find<TextBox>(login, "txtPIN").MaxLength);
-            Find<TextBox>(login, "txtPIN").Text = "1234";
-            Touch(login, "btnLogin");
-            FirstPassYield entry = Open<FirstPassYield>();
-            Assert.False(login.Visible);
-            Assert.Equal("User: Ann", Find<Label>(entry, "lblUsername").Text);
-            Assert.Equal("Machine: " + Environment.MachineName, Find<Label>(entry, "lblMachine").Text);
-            Assert.Equal("Database: " + Environment.MachineName + "/fty", Find<Label>(entry, "lblDatabase").Text);
-            Assert.True(Open<EnterWorkOrderAndPartNumber>().Visible);
+            GlobalVariables.machine = "";
+            Assert.True(RunProgram(login =>
+            {
+                Find<TextBox>(login, "txtName").Text = "Ann";
+                Touch(login, "btnLogin", Expect("Enter your name and PIN"));
+                Assert.True(login.Visible);
+                Assert.Equal(GlobalVariables.maximumPIN, Find<TextBox>(login, "txtPIN").MaxLength);
+                Find<TextBox>(login, "txtPIN").Text = "1234";
+                Touch(login, "btnLogin");
+                FirstPassYield entry = Open<FirstPassYield>();
+                Assert.False(login.Visible);
+                Assert.Equal("User: Ann", Find<Label>(entry, "lblUsername").Text);
+                Assert.Equal("Machine: " + Environment.MachineName, Find<Label>(entry, "lblMachine").Text);
+                Assert.Equal("Database: " + Environment.MachineName + "/fty", Find<Label>(entry, "lblDatabase").Text);
+                Assert.True(Open<EnterWorkOrderAndPartNumber>().Visible);
+                entry.Close();
+            }));
         });
     }
 

@@ -121,26 +121,25 @@ static class Ui
     }
 
     /// <summary>
-    /// Runs the program as Main does, operated from its first tick; true when it ended by itself.
+    /// Runs the program from its Main, operated from its first tick; true when it ended by itself.
     /// </summary>
     public static bool RunProgram(Action<UserLogin> operate)
     {
         bool ended = true;
         Exception error = null;
-        UserLogin login = new UserLogin();
         using (System.Windows.Forms.Timer start = new System.Windows.Forms.Timer { Interval = 100 })
         using (System.Windows.Forms.Timer watchdog = new System.Windows.Forms.Timer { Interval = 20000 })
         {
             start.Tick += (s, e) =>
             {
                 start.Stop();
-                try { operate(login); }
+                try { operate(Open<UserLogin>()); }
                 catch (Exception ex) { error = ex; }
             };
             watchdog.Tick += (s, e) => { ended = false; Application.ExitThread(); };
             start.Start();
             watchdog.Start();
-            Application.Run(login);
+            typeof(UserLogin).Assembly.EntryPoint.Invoke(null, null);
         }
         // Takes any quit that Exit left for the message loop, which the next loop would get.
         Application.DoEvents();
