@@ -23,7 +23,7 @@ public class CommitTests
             Touch(entry, "btnGood");
             DateTime[] times = Lines(entry).Take(2).Select(line => DateTime.ParseExact(
                 string.Join(" ", line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Take(3)),
-                "M/d/yyyy h:mm:ss tt", CultureInfo.InvariantCulture)).ToArray();
+                TimeFormat, CultureInfo.InvariantCulture)).ToArray();
             Assert.NotEqual(times[0], times[1]);
             GlobalVariables.waitingTime = 5;
             string saved = null;
@@ -36,7 +36,7 @@ public class CommitTests
             Assert.Equal(new object[] { times[1], "WO-1", "PN-7", "BAD", "Bubble", "Cat", "7007", Environment.MachineName }, rows[1]);
             Assert.Equal(new object[] { "PN-7", "GOOD", "Cat", "7007" }, new[] { rows[2][2], rows[2][3], rows[2][5], rows[2][6] });
             Assert.Empty(Lines(entry));
-            Assert.Matches(@"^\d{1,2}/\d{1,2}/\d{4} \d{1,2}:\d{2}:\d{2} [AP]M$", Find<Label>(entry, "lblLastCommitTime").Text);
+            Assert.Matches("^" + Time + "$", Find<Label>(entry, "lblLastCommitTime").Text);
             Assert.Equal(0, GlobalVariables.waitingTime);
         });
     }

@@ -8,8 +8,6 @@ using static Ui;
 /// <summary>Jobs 1-6, 10 and 11: the entry form and the forms it opens.</summary>
 public class EntryFormTests
 {
-    const string Time = @"\d{1,2}/\d{1,2}/\d{4} \d{1,2}:\d{2}:\d{2} [AP]M";
-
     [Fact]
     public void LoginOpensTheEntryFormAndItsWorkOrderForm()
     {

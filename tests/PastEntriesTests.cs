@@ -12,10 +12,10 @@ public class PastEntriesTests
     static void Add(DateTime time, string workOrder, string pin)
     {
         Sql("INSERT INTO tblFirstPassYield (DateTime, WorkOrder, PartNumber, GoodOrBad, RejectReason, Username, UserPIN, MachineName) VALUES (@p0, @p1, 'PN-7', 'BAD', 'Chip', 'Dee', @p2, 'M1')",
-            time.ToString("M/d/yyyy h:mm:ss tt", CultureInfo.InvariantCulture), workOrder, pin);
+            time.ToString(TimeFormat, CultureInfo.InvariantCulture), workOrder, pin);
     }
 
-    static DateTime Now()
+    static DateTime ServerTimeWithNoEntries()
     {
         Sql("delete from tblFirstPassYield where userpin in (@p0, @p1)", "8001", "8002");
         return (DateTime)Sql("SELECT GETDATE() AS currtime")[0][0];
@@ -32,7 +32,7 @@ public class PastEntriesTests
     {
         Run(() =>
         {
-            DateTime now = Now();
+            DateTime now = ServerTimeWithNoEntries();
             Add(now.AddDays(-400), "WO-A", "8001");
             Add(now, "WO-B", "8001");
             Add(now.AddDays(-40), "WO-C", "8001");
@@ -56,7 +56,7 @@ public class PastEntriesTests
     {
         Run(() =>
         {
-            DateTime now = Now();
+            DateTime now = ServerTimeWithNoEntries();
             Add(now.AddMinutes(-1), "WO-E", "8001");
             Add(now, "WO-F", "8001");
             FirstPassYield entry = LogIn("Dee", "8001");

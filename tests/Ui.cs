@@ -18,6 +18,10 @@ using Xunit;
 /// </summary>
 static class Ui
 {
+    /// <summary>The entry form's time: its format, and a pattern that matches it.</summary>
+    public const string TimeFormat = "M/d/yyyy h:mm:ss tt";
+    public const string Time = @"\d{1,2}/\d{1,2}/\d{4} \d{1,2}:\d{2}:\d{2} [AP]M";
+
     static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
 
     static Ui()
