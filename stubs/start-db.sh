@@ -14,7 +14,11 @@ if ! command -v pg_ctlcluster >/dev/null; then
     apt-get update -q
     DEBIAN_FRONTEND=noninteractive apt-get install -y -q postgresql
 fi
-pg_lsclusters -h | awk '$4 != "online" {print $1, $2}' | while read -r ver name; do
+pg_lsclusters -h | awk '$4 != "online" {print $1, $2, $3}' | while read -r ver name pgport; do
+    # A socket lock left by a postmaster that is gone (say, a restored machine) blocks the start.
+    lock="/var/run/postgresql/.s.PGSQL.$pgport.lock"
+    [ ! -f "$lock" ] || [ "$(cat "/proc/$(head -1 "$lock")/comm" 2>/dev/null)" = postgres ] ||
+        rm -f "$lock" "/var/run/postgresql/.s.PGSQL.$pgport"
     pg_ctlcluster "$ver" "$name" start
 done
 
