@@ -71,6 +71,8 @@ namespace Fused_Silica_First_Pass_Yield
             base.Controls.Add(this.txtQuantity);
             base.Controls.Add(this.btnOK);
             base.Name = "EnterBadPartQuantity";
+            // The entry form places it, at the screen's top left.
+            base.StartPosition = FormStartPosition.Manual;
             this.Text = "Fused Silica First Pass Yield - Flycut Quantity";
             base.ResumeLayout(false);
             base.PerformLayout();

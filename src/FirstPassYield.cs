@@ -57,9 +57,9 @@ namespace Fused_Silica_First_Pass_Yield
 		//Gets the time from the database
 		private void GetTime()
 		{
-			connSQL.Open();
 			try
 			{
+				connSQL.Open();
 				string strSQL = "SELECT GETDATE() AS currtime";
 				SqlCommand cmd = new SqlCommand(strSQL, connSQL);
 				cmd.CommandText = strSQL;
@@ -86,6 +86,11 @@ namespace Fused_Silica_First_Pass_Yield
 		private void btnGood_Click(object sender, EventArgs e)
 		{
 			GetTime();
+			// With no server time yet there is no entry to add; GetTime has said why.
+			if (currentTime == null)
+			{
+				return;
+			}
 			DataGridViewRow row = (DataGridViewRow)dgvEntries.RowTemplate.Clone();
 			row.CreateCells(dgvEntries, GlobalVariables.userName, GlobalVariables.userPIN, GlobalVariables.partNumber);
 			dgvEntries.Rows.Add(row);
@@ -101,13 +106,17 @@ namespace Fused_Silica_First_Pass_Yield
 		private void btnBad_Click(object sender, EventArgs e)
 		{
 			GetTime();
+			if (currentTime == null)
+			{
+				return;
+			}
 			string tempText = "";
 
 			using (SelectRejectReasons GetRejectReasons = new SelectRejectReasons())
 			{
+				GetRejectReasons.Location = new Point(0, 0);
 				DialogResult dialogResult = GetRejectReasons.ShowDialog();
 				tempText = GetRejectReasons.RejectReason;
-				GetRejectReasons.Location = new Point(0, 0);
 
 				// Entries are added only when the reason dialog closes with Cancel; any other
 				// result adds nothing.
@@ -126,8 +135,8 @@ namespace Fused_Silica_First_Pass_Yield
 					{
 						using (EnterBadPartQuantity GetFlycutInformation = new EnterBadPartQuantity())
 						{
-							DialogResult isTrue = GetFlycutInformation.ShowDialog();
 							GetFlycutInformation.Location = new Point(0, 0);
+							DialogResult isTrue = GetFlycutInformation.ShowDialog();
 
 							if (isTrue == DialogResult.Cancel)
 							{
@@ -158,8 +167,10 @@ namespace Fused_Silica_First_Pass_Yield
 
 							// The wait dialog appears after the quantity dialog whatever it
 							// returned.
-							WaitingToContinue WaitingTime = new WaitingToContinue();
-							WaitingTime.ShowDialog();
+							using (WaitingToContinue WaitingTime = new WaitingToContinue())
+							{
+								WaitingTime.ShowDialog();
+							}
 						}
 					}
 				}
@@ -235,8 +246,10 @@ namespace Fused_Silica_First_Pass_Yield
 
 		private void btnViewPastCommits_Click(object sender, EventArgs e)
 		{
-			ViewPastEntries viewPastEntries = new ViewPastEntries();
-			viewPastEntries.ShowDialog();
+			using (ViewPastEntries viewPastEntries = new ViewPastEntries())
+			{
+				viewPastEntries.ShowDialog();
+			}
 		}
 
 		private void btnCommitEntries_Click(object sender, EventArgs e)
@@ -246,9 +259,9 @@ namespace Fused_Silica_First_Pass_Yield
 			// Can't use addrange because they are not strings
 			newEntries = lbxEntries.Items.OfType<string>().ToArray();
 
-			connSQL.Open();
 			try
 			{
+				connSQL.Open();
 				SqlCommand myCom;
 
 				// A new command for each entry keeps parameters from one insert out of the next.
@@ -273,19 +286,23 @@ namespace Fused_Silica_First_Pass_Yield
 					MessageBox.Show("string = " + splitter);
 					splitter = splitter.Remove(splitter.Length - 1);
 					MessageBox.Show("string = " + splitter);
+					// Fields of the entry: date, time, AM/PM, work order, part number, GOOD or BAD, reject reason
+					string[] fields = new Regex(@"\s+").Split(newEntries[i].Trim(), 7);
 					// Check if it contains good that way the other ' get inserted correctly
 					if (splitter.Contains("GOOD"))
 					{
-						myCom.CommandText = "INSERT INTO tblFirstPassYield (Username, UserPIN, PartNumber) VALUES (@Username, @UserPIN, @PartNumber);";
-						myCom.Parameters.AddWithValue("@Username", dgvEntries.Rows[0].Cells["Username"].Value);
-						myCom.Parameters.AddWithValue("@UserPIN", dgvEntries.Rows[0].Cells["UserPIN"].Value);
-						myCom.Parameters.AddWithValue("@PartNumber", dgvEntries.Rows[0].Cells["PartNumber"].Value);
+						myCom.CommandText = "INSERT INTO tblFirstPassYield (DateTime, WorkOrder, PartNumber, GoodOrBad, Username, UserPIN, MachineName) VALUES (@DateTime, @WorkOrder, @PartNumber, @GoodOrBad, @Username, @UserPIN, @MachineName);";
+						myCom.Parameters.AddWithValue("@DateTime", string.Join(" ", fields, 0, 3));
+						myCom.Parameters.AddWithValue("@WorkOrder", fields[3]);
+						myCom.Parameters.AddWithValue("@PartNumber", fields[4]);
+						myCom.Parameters.AddWithValue("@GoodOrBad", fields[5]);
+						myCom.Parameters.AddWithValue("@Username", GlobalVariables.userName);
+						myCom.Parameters.AddWithValue("@UserPIN", GlobalVariables.userPIN);
+						myCom.Parameters.AddWithValue("@MachineName", GlobalVariables.machine);
 					} // end if (splitter.Contains("GOOD"))
 					else
 					{
 						splitter = splitter.Replace("BAD,", "BAD");
-						// Fields of the entry: date, time, AM/PM, work order, part number, BAD, reject reason
-						string[] fields = new Regex(@"\s+").Split(newEntries[i].Trim(), 7);
 						myCom.CommandText = "INSERT INTO tblFirstPassYield (DateTime, WorkOrder, PartNumber, GoodOrBad, RejectReason, Username, UserPIN, MachineName) VALUES (" +
 							"@DateTime,@WorkOrder,@PartNumber,@GoodOrBad,@RejectReason,@Username,@UserPIN,@MachineName);";
 						// Each entry keeps its own time, the first three words of its line.
@@ -305,8 +322,11 @@ namespace Fused_Silica_First_Pass_Yield
 						myCom.Parameters.AddWithValue("@MachineName", GlobalVariables.machine);
 					}
 					myCom.ExecuteNonQuery();
+					// Saved, so a later commit does not store it again.
+					lbxEntries.Items.Remove(newEntries[i]);
 				} // end for
 				MessageBox.Show("Entries were saved");
+				ActionsAfterSuccessfulSave();
 			}
 			catch (Exception ex)
 			{
@@ -318,7 +338,6 @@ namespace Fused_Silica_First_Pass_Yield
 				// Reset whether the inserts succeeded or not.
 				GlobalVariables.waitingTime = 0;
 			}
-			ActionsAfterSuccessfulSave();
 		}
 
 		private void ActionsAfterSuccessfulSave()

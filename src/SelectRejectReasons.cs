@@ -52,6 +52,8 @@ namespace Fused_Silica_First_Pass_Yield
             base.AutoScaleMode = AutoScaleMode.Font;
             base.ClientSize = new Size(460, 210);
             base.Name = "SelectRejectReasons";
+            // The entry form places it, at the screen's top left.
+            base.StartPosition = FormStartPosition.Manual;
             this.Text = "Fused Silica First Pass Yield - Reject Reason";
             base.ResumeLayout(false);
         }

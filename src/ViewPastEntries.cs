@@ -57,22 +57,22 @@ namespace Fused_Silica_First_Pass_Yield
             // Clearing first makes each filter change replace the list instead of appending to it.
             this.lbxPastEntries.Items.Clear();
             this.entryIds.Clear();
-            this.connSQL.Open();
             try
             {
+                this.connSQL.Open();
                 string str2 = "select * from fty order by datetime desc;";
                 // Used only if no radio button is checked; the designer starts with Today checked.
                 if (this.rdoToday.Checked)
                 {
-                    str2 = "select * from fty where userpin = @userpin and date(datetime) = date(now()) order by datetime desc;";
+                    str2 = "select * from fty where userpin = @userpin and cast(datetime as date) = cast(getdate() as date) order by datetime desc;";
                 }
                 else if (this.rdoThisWeek.Checked)
                 {
-                    str2 = "select * from fty where userpin = @userpin and yearweek(datetime)=yearweek(now()) order by datetime desc;";
+                    str2 = "select * from fty where userpin = @userpin and datediff(week, datetime, getdate()) = 0 order by datetime desc;";
                 }
                 else if (this.rdoThisMonth.Checked)
                 {
-                    str2 = "select * from fty where userpin = @userpin and year(datetime) = year(now()) and month(datetime) = month(now()) order by datetime desc;";
+                    str2 = "select * from fty where userpin = @userpin and year(datetime) = year(getdate()) and month(datetime) = month(getdate()) order by datetime desc;";
                 }
                 else if (this.rdoAllTime.Checked)
                 {
@@ -93,8 +93,9 @@ namespace Fused_Silica_First_Pass_Yield
                     this.entryIds.Add(Convert.ToInt32(reader["id"]));
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -154,9 +155,9 @@ namespace Fused_Silica_First_Pass_Yield
                 MessageBox.Show("Select an entry to remove");
                 return;
             }
-            this.connSQL.Open();
             try
             {
+                this.connSQL.Open();
                 SqlCommand cmd = new SqlCommand("delete from fty where id = @id;", this.connSQL);
                 cmd.Parameters.AddWithValue("@id", this.entryIds[this.lbxPastEntries.SelectedIndex]);
                 cmd.ExecuteNonQuery();

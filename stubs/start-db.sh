@@ -37,11 +37,14 @@ psql <<'SQL'
 CREATE OR REPLACE FUNCTION getdate() RETURNS timestamp LANGUAGE sql STABLE AS 'SELECT localtimestamp';
 CREATE OR REPLACE FUNCTION year(d timestamptz) RETURNS int LANGUAGE sql STABLE AS 'SELECT extract(year FROM d)::int';
 CREATE OR REPLACE FUNCTION month(d timestamptz) RETURNS int LANGUAGE sql STABLE AS 'SELECT extract(month FROM d)::int';
--- MySQL's YEARWEEK(d) (mode 0): weeks begin on Sunday; the week of d is that of the Sunday on or before it.
-CREATE OR REPLACE FUNCTION yearweek(d timestamptz) RETURNS int LANGUAGE sql STABLE AS $$
-    SELECT extract(year FROM s)::int * 100 + (extract(doy FROM s)::int - 1) / 7 + 1
-    FROM (SELECT d::date - extract(dow FROM d)::int AS s) w
-$$;
+-- DATEDIFF(week, a, b): the week boundaries crossed from a to b; weeks begin on Sunday, whatever DATEFIRST.
+CREATE OR REPLACE FUNCTION datediff(part text, a timestamp, b timestamp) RETURNS int LANGUAGE plpgsql IMMUTABLE AS $$
+BEGIN
+    IF lower(part) IN ('week', 'wk', 'ww') THEN
+        RETURN ((b::date - extract(dow FROM b)::int) - (a::date - extract(dow FROM a)::int)) / 7;
+    END IF;
+    RAISE EXCEPTION 'datediff: datepart % is not supported by the stand-in', part;
+END $$;
 SQL
 
 # 4. The TDS stand-in, built and started in the background unless already listening.

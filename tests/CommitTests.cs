@@ -21,7 +21,7 @@ public class CommitTests
             Thread.Sleep(1100);
             Touch(entry, "btnBad", reasons => Find<Button>(reasons, "btnBubble").PerformClick());
             Touch(entry, "btnGood");
-            DateTime[] times = Lines(entry).Take(2).Select(line => DateTime.ParseExact(
+            DateTime[] times = Lines(entry).Select(line => DateTime.ParseExact(
                 string.Join(" ", line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Take(3)),
                 TimeFormat, CultureInfo.InvariantCulture)).ToArray();
             Assert.NotEqual(times[0], times[1]);
@@ -34,10 +34,21 @@ public class CommitTests
             Assert.Equal(3, rows.Count);
             Assert.Equal(new object[] { times[0], "WO-1", "PN-7", "BAD", "Chip", "Cat", "7007", Environment.MachineName }, rows[0]);
             Assert.Equal(new object[] { times[1], "WO-1", "PN-7", "BAD", "Bubble", "Cat", "7007", Environment.MachineName }, rows[1]);
-            Assert.Equal(new object[] { "PN-7", "GOOD", "Cat", "7007" }, new[] { rows[2][2], rows[2][3], rows[2][5], rows[2][6] });
+            Assert.Equal(new object[] { times[2], "WO-1", "PN-7", "GOOD", DBNull.Value, "Cat", "7007", Environment.MachineName }, rows[2]);
             Assert.Empty(Lines(entry));
-            Assert.Matches("^" + Time + "$", Find<Label>(entry, "lblLastCommitTime").Text);
+            string committed = Find<Label>(entry, "lblLastCommitTime").Text;
+            Assert.Matches("^" + Time + "$", committed);
             Assert.Equal(0, GlobalVariables.waitingTime);
+
+            // With the server down, the commit shows the error and keeps the unsaved entry.
+            Touch(entry, "btnGood");
+            Unplug(entry);
+            string error = null;
+            Touch(entry, "btnCommitEntries", box => { error = Message(box); box.Close(); });
+            Assert.Contains("SqlException", error);
+            Assert.Single(Lines(entry));
+            Assert.Equal(committed, Find<Label>(entry, "lblLastCommitTime").Text);
+            Assert.Equal(3, Sql("select id from tblFirstPassYield where userpin = @p0", "7007").Count);
         });
     }
 }

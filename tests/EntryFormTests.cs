@@ -63,6 +63,10 @@ public class EntryFormTests
             Assert.Matches("^" + Time + " +WO-1 +PN-7 +GOOD$", Lines(entry).Single());
             DataGridViewRow row = Find<DataGridView>(entry, "dgvEntries").Rows[0];
             Assert.Equal(new object[] { "Ann", "1234", "PN-7" }, row.Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+            // With the server down, Good says so and keeps the last time it read.
+            Unplug(entry);
+            Touch(entry, "btnGood", Expect("Cannot access server to get current time"));
+            Assert.Equal(new[] { Lines(entry)[0], Lines(entry)[0] }, Lines(entry));
         });
     }
 

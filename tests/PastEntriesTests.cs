@@ -71,6 +71,13 @@ public class PastEntriesTests
                 Touch(view, "btnRemoveEntry");
                 Assert.Equal(new[] { "WO-E" }, WorkOrders(view, "rdoAllTime"));
                 Assert.Equal("WO-E", Sql("select workorder from tblFirstPassYield where userpin = @p0", "8001").Single()[0]);
+                // With the server down, the removal and the reload each show the error; nothing is deleted.
+                Unplug(view);
+                Touch(view, "btnScrollDown");
+                int errors = 0;
+                Touch(view, "btnRemoveEntry", box => { errors++; Assert.NotEmpty(Message(box)); box.Close(); });
+                Assert.Equal(2, errors);
+                Assert.Single(Sql("select id from tblFirstPassYield where userpin = @p0", "8001"));
                 Touch(view, "btnDone");
             });
         });

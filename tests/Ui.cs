@@ -151,6 +151,13 @@ static class Ui
         return ended;
     }
 
+    /// <summary>Points a form's own connection at a port where no server listens, as when the server is down.</summary>
+    public static void Unplug(Form form)
+    {
+        SqlConnection conn = (SqlConnection)form.GetType().GetField("connSQL", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        conn.ConnectionString = new SqlConnectionStringBuilder(conn.ConnectionString) { DataSource = "127.0.0.1,1", ConnectTimeout = 3 }.ConnectionString;
+    }
+
     public static string[] Lines(FirstPassYield entry)
     {
         return Find<ListBox>(entry, "lbxEntries").Items.Cast<string>().ToArray();

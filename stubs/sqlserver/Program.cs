@@ -7,6 +7,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Npgsql;
 using NpgsqlTypes;
@@ -36,6 +37,8 @@ class Session
     const ushort More = 0x01, Err = 0x02, Count = 0x10, Attn = 0x20;
     static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 }; // SQL_Latin1_General_CP1_CI_AS
     static readonly byte[] Version = { 15, 0, 0x07, 0xD0 };
+    // DATEDIFF's datepart is a bare word in T-SQL; PostgreSQL's datediff (stubs/start-db.sh) takes it as text.
+    static readonly Regex DatePart = new Regex(@"\bdatediff\s*\(\s*(\w+)\s*,", RegexOptions.IgnoreCase);
     readonly TcpClient client;
     readonly NetworkStream net;
     readonly NpgsqlConnection pg;
@@ -210,7 +213,7 @@ class Session
         byte done = rpc ? DoneInProc : Done;
         try
         {
-            using var cmd = new NpgsqlCommand(sql, pg);
+            using var cmd = new NpgsqlCommand(DatePart.Replace(sql, "datediff('$1',"), pg);
             cmd.Parameters.AddRange(ps.ToArray());
             int affected;
             using (var r = cmd.ExecuteReader())
