@@ -288,38 +288,31 @@ namespace Fused_Silica_First_Pass_Yield
 					MessageBox.Show("string = " + splitter);
 					// Fields of the entry: date, time, AM/PM, work order, part number, GOOD or BAD, reject reason
 					string[] fields = new Regex(@"\s+").Split(newEntries[i].Trim(), 7);
+					// Each entry keeps its own time, the first three words of its line.
+					myCom.Parameters.AddWithValue("@DateTime", string.Join(" ", fields, 0, 3));
+					// GetTime writes the time as exactly three words, so the work order and
+					// part number follow at indexes 3 and 4.
+					myCom.Parameters.AddWithValue("@WorkOrder", fields[3]);
+					myCom.Parameters.AddWithValue("@PartNumber", fields[4]);
+					// List lines are written as "BAD,", so the trailing comma is dropped
+					// before storing.
+					myCom.Parameters.AddWithValue("@GoodOrBad", fields[5].TrimEnd(','));
+					myCom.Parameters.AddWithValue("@Username", GlobalVariables.userName);
+					myCom.Parameters.AddWithValue("@UserPIN", GlobalVariables.userPIN);
+					myCom.Parameters.AddWithValue("@MachineName", GlobalVariables.machine);
 					// Check if it contains good that way the other ' get inserted correctly
 					if (splitter.Contains("GOOD"))
 					{
 						myCom.CommandText = "INSERT INTO tblFirstPassYield (DateTime, WorkOrder, PartNumber, GoodOrBad, Username, UserPIN, MachineName) VALUES (@DateTime, @WorkOrder, @PartNumber, @GoodOrBad, @Username, @UserPIN, @MachineName);";
-						myCom.Parameters.AddWithValue("@DateTime", string.Join(" ", fields, 0, 3));
-						myCom.Parameters.AddWithValue("@WorkOrder", fields[3]);
-						myCom.Parameters.AddWithValue("@PartNumber", fields[4]);
-						myCom.Parameters.AddWithValue("@GoodOrBad", fields[5]);
-						myCom.Parameters.AddWithValue("@Username", GlobalVariables.userName);
-						myCom.Parameters.AddWithValue("@UserPIN", GlobalVariables.userPIN);
-						myCom.Parameters.AddWithValue("@MachineName", GlobalVariables.machine);
 					} // end if (splitter.Contains("GOOD"))
 					else
 					{
 						splitter = splitter.Replace("BAD,", "BAD");
 						myCom.CommandText = "INSERT INTO tblFirstPassYield (DateTime, WorkOrder, PartNumber, GoodOrBad, RejectReason, Username, UserPIN, MachineName) VALUES (" +
 							"@DateTime,@WorkOrder,@PartNumber,@GoodOrBad,@RejectReason,@Username,@UserPIN,@MachineName);";
-						// Each entry keeps its own time, the first three words of its line.
-						myCom.Parameters.AddWithValue("@DateTime", string.Join(" ", fields, 0, 3));
-						// GetTime writes the time as exactly three words, so the work order and
-						// part number follow at indexes 3 and 4.
-						myCom.Parameters.AddWithValue("@WorkOrder", fields[3]);
-						myCom.Parameters.AddWithValue("@PartNumber", fields[4]);
-						// List lines are written as "BAD,", so the trailing comma is dropped
-						// before storing.
-						myCom.Parameters.AddWithValue("@GoodOrBad", fields[5].TrimEnd(','));
 						// A line with no reason text splits into six fields; the reason is then
 						// stored as an empty string.
 						myCom.Parameters.AddWithValue("@RejectReason", fields.Length > 6 ? fields[6] : "");
-						myCom.Parameters.AddWithValue("@Username", GlobalVariables.userName);
-						myCom.Parameters.AddWithValue("@UserPIN", GlobalVariables.userPIN);
-						myCom.Parameters.AddWithValue("@MachineName", GlobalVariables.machine);
 					}
 					myCom.ExecuteNonQuery();
 					// Saved, so a later commit does not store it again.
