@@ -209,10 +209,10 @@ namespace Fused_Silica_First_Pass_Yield
             this.btnScrollDown.BackColor = Color.Maroon;
             this.btnScrollDown.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.btnScrollDown.ForeColor = SystemColors.ButtonHighlight;
-            this.btnScrollDown.Location = new Point(0x250, 0xc1);
+            this.btnScrollDown.Location = new Point(592, 193);
             this.btnScrollDown.Name = "btnScrollDown";
-            this.btnScrollDown.Size = new Size(0x55, 70);
-            this.btnScrollDown.TabIndex = 0x1f;
+            this.btnScrollDown.Size = new Size(85, 70);
+            this.btnScrollDown.TabIndex = 31;
             this.btnScrollDown.Text = "Scroll Down";
             this.btnScrollDown.UseVisualStyleBackColor = false;
             this.btnScrollDown.Click += new EventHandler(this.btnScrollDown_Click);
@@ -221,9 +221,9 @@ namespace Fused_Silica_First_Pass_Yield
             this.btnScrollUp.BackColor = Color.Maroon;
             this.btnScrollUp.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.btnScrollUp.ForeColor = SystemColors.ButtonHighlight;
-            this.btnScrollUp.Location = new Point(0x250, 0x2b);
+            this.btnScrollUp.Location = new Point(592, 43);
             this.btnScrollUp.Name = "btnScrollUp";
-            this.btnScrollUp.Size = new Size(0x55, 70);
+            this.btnScrollUp.Size = new Size(85, 70);
             this.btnScrollUp.TabIndex = 30;
             this.btnScrollUp.Text = "Scroll Up";
             this.btnScrollUp.UseVisualStyleBackColor = false;
@@ -232,28 +232,28 @@ namespace Fused_Silica_First_Pass_Yield
             // User Text
             this.userTxt.AutoSize = true;
             this.userTxt.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.userTxt.Location = new Point(0x183, 0x17f);
+            this.userTxt.Location = new Point(387, 383);
             this.userTxt.Name = "userTxt";
-            this.userTxt.Size = new Size(0x12, 20);
-            this.userTxt.TabIndex = 0x1d;
+            this.userTxt.Size = new Size(18, 20);
+            this.userTxt.TabIndex = 29;
             this.userTxt.Text = "?";
 
             // Username Label
             this.lblUsername.AutoSize = true;
             this.lblUsername.Font = new Font("Microsoft Sans Serif", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            this.lblUsername.Location = new Point(0x11, 0x17f);
+            this.lblUsername.Location = new Point(17, 383);
             this.lblUsername.Name = "lblUsername";
-            this.lblUsername.Size = new Size(0x2f, 20);
-            this.lblUsername.TabIndex = 0x1c;
+            this.lblUsername.Size = new Size(47, 20);
+            this.lblUsername.TabIndex = 28;
             this.lblUsername.Text = "User:";
 
             // Radio Button - All Time
             this.rdoAllTime.AutoSize = true;
             this.rdoAllTime.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            this.rdoAllTime.Location = new Point(0x1d3, 0x157);
+            this.rdoAllTime.Location = new Point(467, 343);
             this.rdoAllTime.Name = "rdoAllTime";
-            this.rdoAllTime.Size = new Size(0x6a, 0x1c);
-            this.rdoAllTime.TabIndex = 0x1b;
+            this.rdoAllTime.Size = new Size(106, 28);
+            this.rdoAllTime.TabIndex = 27;
             this.rdoAllTime.Text = "All-Time";
             this.rdoAllTime.UseVisualStyleBackColor = true;
             this.rdoAllTime.CheckedChanged += new EventHandler(this.rdoAllTime_CheckedChanged);
@@ -262,10 +262,10 @@ namespace Fused_Silica_First_Pass_Yield
             this.rdoToday.AutoSize = true;
             this.rdoToday.Checked = true;
             this.rdoToday.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            this.rdoToday.Location = new Point(0x16, 0x157);
+            this.rdoToday.Location = new Point(22, 343);
             this.rdoToday.Name = "rdoToday";
-            this.rdoToday.Size = new Size(0x56, 0x1c);
-            this.rdoToday.TabIndex = 0x1a;
+            this.rdoToday.Size = new Size(86, 28);
+            this.rdoToday.TabIndex = 26;
             this.rdoToday.TabStop = true;
             this.rdoToday.Text = "Today";
             this.rdoToday.UseVisualStyleBackColor = true;
@@ -276,28 +276,28 @@ namespace Fused_Silica_First_Pass_Yield
             this.lblTitle.Font = new Font("Microsoft Sans Serif", 18f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.lblTitle.Location = new Point(7, 8);
             this.lblTitle.Name = "lblTitle";
-            this.lblTitle.Size = new Size(0x93, 0x1d);
-            this.lblTitle.TabIndex = 0x19;
+            this.lblTitle.Size = new Size(147, 29);
+            this.lblTitle.TabIndex = 25;
             this.lblTitle.Text = "Past Entries:";
 
             // List Box Past Entries
             this.lbxPastEntries.Font = new Font("Microsoft Sans Serif", 11.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.lbxPastEntries.FormattingEnabled = true;
             this.lbxPastEntries.HorizontalScrollbar = true;
-            this.lbxPastEntries.ItemHeight = 0x12;
-            this.lbxPastEntries.Location = new Point(12, 0x2b);
+            this.lbxPastEntries.ItemHeight = 18;
+            this.lbxPastEntries.Location = new Point(12, 43);
             this.lbxPastEntries.Name = "lbxPastEntries";
-            this.lbxPastEntries.Size = new Size(570, 0xdc);
-            this.lbxPastEntries.TabIndex = 0x18;
+            this.lbxPastEntries.Size = new Size(570, 220);
+            this.lbxPastEntries.TabIndex = 24;
 
             // Done Button
             this.btnDone.BackColor = Color.Maroon;
             this.btnDone.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.btnDone.ForeColor = SystemColors.ButtonHighlight;
-            this.btnDone.Location = new Point(0x142, 0x111);
+            this.btnDone.Location = new Point(322, 273);
             this.btnDone.Name = "btnDone";
             this.btnDone.Size = new Size(260, 60);
-            this.btnDone.TabIndex = 0x23;
+            this.btnDone.TabIndex = 35;
             this.btnDone.Text = "Done";
             this.btnDone.UseVisualStyleBackColor = false;
             this.btnDone.Click += new EventHandler(this.btnDone_Click);
@@ -305,10 +305,10 @@ namespace Fused_Silica_First_Pass_Yield
             // Radio Button - This Month
             this.rdoThisMonth.AutoSize = true;
             this.rdoThisMonth.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            this.rdoThisMonth.Location = new Point(0x12e, 0x157);
+            this.rdoThisMonth.Location = new Point(302, 343);
             this.rdoThisMonth.Name = "rdoThisMonth";
-            this.rdoThisMonth.Size = new Size(0x84, 0x1c);
-            this.rdoThisMonth.TabIndex = 0x22;
+            this.rdoThisMonth.Size = new Size(132, 28);
+            this.rdoThisMonth.TabIndex = 34;
             this.rdoThisMonth.Text = "This Month";
             this.rdoThisMonth.UseVisualStyleBackColor = true;
             this.rdoThisMonth.CheckedChanged += new EventHandler(this.rdoThisMonth_CheckedChanged);
@@ -316,10 +316,10 @@ namespace Fused_Silica_First_Pass_Yield
             // Radio Button - This Week
             this.rdoThisWeek.AutoSize = true;
             this.rdoThisWeek.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
-            this.rdoThisWeek.Location = new Point(0x8e, 0x157);
+            this.rdoThisWeek.Location = new Point(142, 343);
             this.rdoThisWeek.Name = "rdoThisWeek";
-            this.rdoThisWeek.Size = new Size(0x7f, 0x1c);
-            this.rdoThisWeek.TabIndex = 0x21;
+            this.rdoThisWeek.Size = new Size(127, 28);
+            this.rdoThisWeek.TabIndex = 33;
             this.rdoThisWeek.Text = "This Week";
             this.rdoThisWeek.UseVisualStyleBackColor = true;
             this.rdoThisWeek.CheckedChanged += new EventHandler(this.rdoThisWeek_CheckedChanged);
@@ -328,10 +328,10 @@ namespace Fused_Silica_First_Pass_Yield
             this.btnRemoveEntry.BackColor = Color.Maroon;
             this.btnRemoveEntry.Font = new Font("Microsoft Sans Serif", 14.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.btnRemoveEntry.ForeColor = SystemColors.ButtonHighlight;
-            this.btnRemoveEntry.Location = new Point(12, 0x111);
+            this.btnRemoveEntry.Location = new Point(12, 273);
             this.btnRemoveEntry.Name = "btnRemoveEntry";
             this.btnRemoveEntry.Size = new Size(300, 60);
-            this.btnRemoveEntry.TabIndex = 0x20;
+            this.btnRemoveEntry.TabIndex = 32;
             this.btnRemoveEntry.Text = "Remove Selected Entry";
             this.btnRemoveEntry.UseVisualStyleBackColor = false;
             this.btnRemoveEntry.Click += new EventHandler(this.btnRemoveEntry_Click);
@@ -339,7 +339,7 @@ namespace Fused_Silica_First_Pass_Yield
             // Form Properties
             base.AutoScaleDimensions = new SizeF(6f, 13f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(0x2ac, 0x19b);
+            base.ClientSize = new Size(684, 411);
             base.Controls.Add(this.btnScrollDown);
             base.Controls.Add(this.btnScrollUp);
             base.Controls.Add(this.userTxt);
