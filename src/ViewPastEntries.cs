@@ -53,43 +53,40 @@ namespace Fused_Silica_First_Pass_Yield
         /// </summary>
         private void GetPastEntries()
         {
-            string item = "";
             // Clearing first makes each filter change replace the list instead of appending to it.
             this.lbxPastEntries.Items.Clear();
             this.entryIds.Clear();
             try
             {
                 this.connSQL.Open();
-                string str2 = "select * from fty order by datetime desc;";
+                string strSQL = "select * from fty order by datetime desc;";
                 // Used only if no radio button is checked; the designer starts with Today checked.
                 if (this.rdoToday.Checked)
                 {
-                    str2 = "select * from fty where userpin = @userpin and cast(datetime as date) = cast(getdate() as date) order by datetime desc;";
+                    strSQL = "select * from fty where userpin = @userpin and cast(datetime as date) = cast(getdate() as date) order by datetime desc;";
                 }
                 else if (this.rdoThisWeek.Checked)
                 {
-                    str2 = "select * from fty where userpin = @userpin and datediff(week, datetime, getdate()) = 0 order by datetime desc;";
+                    strSQL = "select * from fty where userpin = @userpin and datediff(week, datetime, getdate()) = 0 order by datetime desc;";
                 }
                 else if (this.rdoThisMonth.Checked)
                 {
-                    str2 = "select * from fty where userpin = @userpin and year(datetime) = year(getdate()) and month(datetime) = month(getdate()) order by datetime desc;";
+                    strSQL = "select * from fty where userpin = @userpin and year(datetime) = year(getdate()) and month(datetime) = month(getdate()) order by datetime desc;";
                 }
                 else if (this.rdoAllTime.Checked)
                 {
-                    str2 = "select * from fty where userpin = @userpin order by datetime desc;";
+                    strSQL = "select * from fty where userpin = @userpin order by datetime desc;";
                 }
-                Console.WriteLine(str2.ToString());
-                SqlCommand cmd = new SqlCommand(str2, this.connSQL);
-                cmd.Parameters.AddWithValue("@userpin", Convert.ToString(GlobalVariables.userPIN) ?? "");
+                Console.WriteLine(strSQL);
+                SqlCommand cmd = new SqlCommand(strSQL, this.connSQL);
+                cmd.Parameters.AddWithValue("@userpin", GlobalVariables.userPIN ?? "");
                 SqlDataReader reader = cmd.ExecuteReader();
 
                 while (reader.Read())
                 {
                     // Each row becomes one list item, with fields joined by ";" and followed by
                     // two line breaks.
-                    object[] objArray1 = new object[] { reader["datetime"].ToString(), ";", reader["workorder"].ToString(), ";", reader["partnumber"].ToString(), ";", reader["partOK"].ToString(), ";", reader["reasonForBad"].ToString(), ";", reader["user"].ToString(), ";", reader["userPIN"].ToString(), ";", Environment.NewLine, Environment.NewLine };
-                    item = string.Concat(objArray1);
-                    this.lbxPastEntries.Items.Add(item);
+                    this.lbxPastEntries.Items.Add(string.Concat(reader["datetime"].ToString(), ";", reader["workorder"].ToString(), ";", reader["partnumber"].ToString(), ";", reader["partOK"].ToString(), ";", reader["reasonForBad"].ToString(), ";", reader["user"].ToString(), ";", reader["userPIN"].ToString(), ";", Environment.NewLine, Environment.NewLine));
                     this.entryIds.Add(Convert.ToInt32(reader["id"]));
                 }
             }
