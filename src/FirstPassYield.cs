@@ -69,8 +69,7 @@ namespace Fused_Silica_First_Pass_Yield
 				while (reader.Read())
 				{
 					// One fixed three-word form, whatever the machine's culture: commit splits the line on it.
-					string temp = ((DateTime)reader["currtime"]).ToString("M/d/yyyy h:mm:ss tt", CultureInfo.InvariantCulture);
-					currentTime = temp;
+					currentTime = ((DateTime)reader["currtime"]).ToString("M/d/yyyy h:mm:ss tt", CultureInfo.InvariantCulture);
 				}
 			}
 			catch (Exception)
@@ -110,13 +109,13 @@ namespace Fused_Silica_First_Pass_Yield
 			{
 				return;
 			}
-			string tempText = "";
+			string rejectReason = "";
 
-			using (SelectRejectReasons GetRejectReasons = new SelectRejectReasons())
+			using (SelectRejectReasons selectRejectReasons = new SelectRejectReasons())
 			{
-				GetRejectReasons.Location = new Point(0, 0);
-				DialogResult dialogResult = GetRejectReasons.ShowDialog();
-				tempText = GetRejectReasons.RejectReason;
+				selectRejectReasons.Location = new Point(0, 0);
+				DialogResult dialogResult = selectRejectReasons.ShowDialog();
+				rejectReason = selectRejectReasons.RejectReason;
 
 				// Entries are added only when the reason dialog closes with Cancel; any other
 				// result adds nothing.
@@ -129,28 +128,28 @@ namespace Fused_Silica_First_Pass_Yield
 										 (currentTime).PadRight(15) + " " +
 										GlobalVariables.workOrder.PadRight(19, ' ') + " " +
 										GlobalVariables.partNumber.PadRight(21) + " " +
-										"BAD,".PadRight(4) + " " + tempText);
+										"BAD,".PadRight(4) + " " + rejectReason);
 					}
 					else if (chkFlycutOption.Checked == true)
 					{
-						using (EnterBadPartQuantity GetFlycutInformation = new EnterBadPartQuantity())
+						using (EnterBadPartQuantity enterBadPartQuantity = new EnterBadPartQuantity())
 						{
-							GetFlycutInformation.Location = new Point(0, 0);
-							DialogResult isTrue = GetFlycutInformation.ShowDialog();
+							enterBadPartQuantity.Location = new Point(0, 0);
+							DialogResult quantityResult = enterBadPartQuantity.ShowDialog();
 
-							if (isTrue == DialogResult.Cancel)
+							if (quantityResult == DialogResult.Cancel)
 							{
-								int temp = 0;
+								int quantity = 0;
 								try
 								{
-									temp = Convert.ToInt32(GetFlycutInformation.Quantity);
-									for (int i = 0; i < temp; i++)
+									quantity = Convert.ToInt32(enterBadPartQuantity.Quantity);
+									for (int i = 0; i < quantity; i++)
 									{
 										lbxEntries.Items.Add(
 														(currentTime).PadRight(15) + " " +
 															GlobalVariables.workOrder.PadRight(19, ' ') + " " +
 															GlobalVariables.partNumber.PadRight(21) + " " +
-															"BAD,".PadRight(4) + " " + tempText);
+															"BAD,".PadRight(4) + " " + rejectReason);
 										GlobalVariables.waitingTime++;
 									}
 								}
@@ -161,15 +160,15 @@ namespace Fused_Silica_First_Pass_Yield
 													(currentTime).PadRight(11) + " " +
 														GlobalVariables.workOrder.PadRight(19, ' ') + " " +
 														GlobalVariables.partNumber.PadRight(21) + " " +
-														"BAD,".PadRight(4) + " " + tempText);
+														"BAD,".PadRight(4) + " " + rejectReason);
 								}
 							}
 
 							// The wait dialog appears after the quantity dialog whatever it
 							// returned.
-							using (WaitingToContinue WaitingTime = new WaitingToContinue())
+							using (WaitingToContinue waitingToContinue = new WaitingToContinue())
 							{
-								WaitingTime.ShowDialog();
+								waitingToContinue.ShowDialog();
 							}
 						}
 					}
@@ -238,10 +237,10 @@ namespace Fused_Silica_First_Pass_Yield
 
 		private void btnSwitchUser_Click(object sender, EventArgs e)
 		{
-			UserLogin logOut = new UserLogin();
+			UserLogin userLogin = new UserLogin();
 			// Hidden, not closed, so uncommitted entries remain in the list.
 			this.Hide();
-			logOut.Show();
+			userLogin.Show();
 		}
 
 		private void btnViewPastCommits_Click(object sender, EventArgs e)
@@ -273,14 +272,14 @@ namespace Fused_Silica_First_Pass_Yield
 					// Replace each run of whitespace with '","'
 					splitter = Regex.Replace(splitter, @"\s+", "\",\"");
 					MessageBox.Show("string = " + splitter);
-					string[] temp = splitter.Split(',');
+					string[] words = splitter.Split(',');
 					MessageBox.Show("string = " + splitter);
 					// Create a line to submit to server
 					splitter = "";
 					// start at 3 because that is where the part number and good/bad starts
-					for (int j = 3; j < temp.Length; j++)
+					for (int j = 3; j < words.Length; j++)
 					{
-						splitter += temp[j] + ",";
+						splitter += words[j] + ",";
 						MessageBox.Show("string = " + splitter);
 					}
 					MessageBox.Show("string = " + splitter);
